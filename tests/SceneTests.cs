@@ -14,7 +14,7 @@ public class SceneTests
 			IntroTextProducer producer = text.gameObject.AddComponent<IntroTextProducer>();
 			producer.messages = new[] { "Hi", "", "Yo" };
 			producer.messageFontSize = new[] { 10, 20, 30 };
-			producer.messagePauseTimes = new[] { 0.5f, 0.5f };
+			producer.messagePauseTimes = new[] { 0.5f, 0.3f };
 		});
 		Assert.Equal(("H", 10), (text.text, text.fontSize));
 		Host.Run(0.14f);
@@ -23,7 +23,7 @@ public class SceneTests
 		Assert.Equal("Hi", text.text);
 		Host.Run(0.3f);
 		Assert.Equal(("", 20), (text.text, text.fontSize));
-		Host.Run(0.3f);
+		Host.Run(0.1f);
 		Assert.Equal(("Y", 30), (text.text, text.fontSize));
 	}
 
