@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class KeepMusicPlaying : MonoBehaviour {
 
-	public KeepMusicPlaying(){}
-	
 	private static KeepMusicPlaying instance = null;
 	public static KeepMusicPlaying Instance {
 		get { return instance;}

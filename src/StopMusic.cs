@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class StopMusic : MonoBehaviour {
 
-	public StopMusic(){}
 		
 	
 		
