@@ -64,6 +64,6 @@ public class GlobalVariables : MonoBehaviour
 		
 		numberOfPrizesInGoal++;
 		
-		ballInGoal[(ballId-1)] = true;
+		ballInGoal[ballId-1] = true;
 	}
 }
